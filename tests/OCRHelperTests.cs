@@ -33,6 +33,7 @@ namespace Common.Tests
         public void ValidationAcceptsAllowedValuesOnly()
         {
             Assert.True(OCRHelper.IsValidUrl("http://127.0.0.1/scan.jpeg"));
+            Assert.True(OCRHelper.IsValidUrl("http://127.0.0.1/SCAN.PNG"));
             Assert.False(OCRHelper.IsValidUrl("http://127.0.0.1/scan.tiff"));
             Assert.True(OCRHelper.IsValidExtension(".PNG"));
             Assert.False(OCRHelper.IsValidExtension(".exe"));
