@@ -259,21 +259,19 @@ namespace Common
                 && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
             {
 
-                using (MemoryStream ms = new MemoryStream())
+                // GDI+ reads the image from this stream for as long as the bitmap lives, so it stays open
+                MemoryStream ms = new MemoryStream();
+                WebRequest webreq = WebRequest.Create(uri);
+                using (WebResponse webres = webreq.GetResponse())
+                using (Stream st = webres.GetResponseStream())
                 {
-                    WebRequest webreq = WebRequest.Create(uri);
-                    using (WebResponse webres = webreq.GetResponse())
-                    using (Stream st = webres.GetResponseStream())
+                    byte[] contents = new byte[bytesSize];
+                    while ((bytesRead = st.Read(contents, 0, bytesSize)) != 0)
                     {
-                        byte[] contents = new byte[bytesSize];
-                        while ((bytesRead = st.Read(contents, 0, bytesSize)) != 0)
-                        {
-                            ms.Write(contents, 0, bytesRead);
-                        }
+                        ms.Write(contents, 0, bytesRead);
                     }
-                    bmp = System.Drawing.Image.FromStream(ms) as System.Drawing.Bitmap;
-
                 }
+                bmp = System.Drawing.Image.FromStream(ms) as System.Drawing.Bitmap;
             }
             return bmp;
         }
