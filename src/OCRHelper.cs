@@ -184,7 +184,7 @@ namespace Common
         {
 
             var ext = Path.GetExtension(URL);
-            if (ConfigurationManager.AppSettings["allowedExtensions"].Split(',').Select(x => x.Trim()).ToList().Contains(ext.ToLower()))
+            if (IsValidExtension(ext))
             {
                 return true;
             }
