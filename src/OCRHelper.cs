@@ -128,7 +128,7 @@ namespace Common
 
             foreach (var l in langArray)
             {
-                var temp = l.Split('#').ToArray();
+                var temp = l.Split('#');
                 var ll = new Language(temp[0], temp[1]);
                 supportedLangs.Add(ll);
             }
@@ -138,7 +138,7 @@ namespace Common
         public static List<OCRFileType> PrepareFileType()
         {
             var fileTypes = ConfigurationManager.AppSettings["allowedExtensions"].Split(',').ToList();
-            string[] types = "PDF,PNG,JPG/JPEG,BMP,GIF".Split(',').ToArray();
+            string[] types = "PDF,PNG,JPG/JPEG,BMP,GIF".Split(',');
             var Types = new List<OCRFileType>();
 
             OCRFileType t = new OCRFileType("Detect Automatically", ".Auto");
@@ -249,7 +249,7 @@ namespace Common
 
         public static Bitmap GetImageFromUrl(string url)
         {
-            Bitmap bmp = null; ;
+            Bitmap bmp = null;
             int bytesSize = 1024;
             int bytesRead = 0;
             Uri uri;
@@ -271,7 +271,7 @@ namespace Common
                         ms.Write(contents, 0, bytesRead);
                     }
                 }
-                bmp = System.Drawing.Image.FromStream(ms) as System.Drawing.Bitmap;
+                bmp = Image.FromStream(ms) as Bitmap;
             }
             return bmp;
         }
