@@ -94,16 +94,16 @@ namespace Common
             }
         }
 
-        private static List<OCRFileType> _FileType { get; set; }
+        private static List<OCRFileType> _FileTypes { get; set; }
         public static List<OCRFileType> FileTypes
         {
             get
             {
-                if (_FileType == null)
+                if (_FileTypes == null)
                 {
-                    _FileType = PrepareFileType();
+                    _FileTypes = PrepareFileType();
                 }
-                return _FileType;
+                return _FileTypes;
             }
         }
 
@@ -137,20 +137,20 @@ namespace Common
 
         public static List<OCRFileType> PrepareFileType()
         {
-            var fileTypes = ConfigurationManager.AppSettings["allowedExtensions"].Split(',').ToList();
-            string[] types = "PDF,PNG,JPG/JPEG,BMP,GIF".Split(',');
-            var Types = new List<OCRFileType>();
+            var extensions = ConfigurationManager.AppSettings["allowedExtensions"].Split(',').ToList();
+            string[] typeNames = "PDF,PNG,JPG/JPEG,BMP,GIF".Split(',');
+            var fileTypes = new List<OCRFileType>();
 
             OCRFileType t = new OCRFileType("Detect Automatically", ".Auto");
-            Types.Add(t);
-            for (int i = 0; i < types.Count(); i++)
+            fileTypes.Add(t);
+            for (int i = 0; i < typeNames.Count(); i++)
             {
-                t = new OCRFileType(types[i], fileTypes[i]);
-                Types.Add(t);
+                t = new OCRFileType(typeNames[i], extensions[i]);
+                fileTypes.Add(t);
             }
 
 
-            return Types;
+            return fileTypes;
         }
 
         public static bool IsFileLocked(string filePath)
