@@ -128,9 +128,8 @@ namespace Common
 
             foreach (var l in langArray)
             {
-                var temp = l.Split('#');
-                var ll = new Language(temp[0], temp[1]);
-                supportedLangs.Add(ll);
+                var nameAndCode = l.Split('#');
+                supportedLangs.Add(new Language(nameAndCode[0], nameAndCode[1]));
             }
             return supportedLangs;
         }
